@@ -143,6 +143,7 @@ namespace EMBU
             this.TSMenuItemExit.Name = "TSMenuItemExit";
             this.TSMenuItemExit.Size = new System.Drawing.Size(251, 22);
             this.TSMenuItemExit.Text = "Выход";
+            this.TSMenuItemExit.Click += new System.EventHandler(this.TSMenuItemExit_Click);
             // 
             // TSMenuItemDevice
             // 
@@ -228,6 +229,7 @@ namespace EMBU
             this.TSMenuItemAbout.Name = "TSMenuItemAbout";
             this.TSMenuItemAbout.Size = new System.Drawing.Size(239, 22);
             this.TSMenuItemAbout.Text = "О программе";
+            this.TSMenuItemAbout.Click += new System.EventHandler(this.TSMenuItemAbout_Click);
             // 
             // AdjustmentMenuItem
             // 

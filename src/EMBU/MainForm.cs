@@ -515,12 +515,13 @@ namespace EMBU
         private void UpdateSerialDeviceInfo()
         {
             // Builds a version text by joining HardRev, SoftVerHi and SoftVerLo with dots after a
-            // fixed prefix, so 2, 0 and 9 give a tail of 2.0.9. The information panel is then
-            // refreshed.
+            // fixed prefix, so 2, 0 and 9 give a tail of 2.0.9, and shows it in the toolbar. The
+            // information panel is then refreshed.
             string serial = "TORRIRIX-ЭМБУ v. 1.";
             serial += device.DeviceData.HardRev.value.ToString() + ".";
             serial += device.DeviceData.SoftVerHi.value.ToString() + ".";
             serial += device.DeviceData.SoftVerLo.value.ToString();
+            tsLabelInfo.Text = serial;
 
             wInformation.UpdateInfo();
 
@@ -979,6 +980,16 @@ namespace EMBU
             fm.Dispose();
         }
 
+        private void TSMenuItemExit_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void TSMenuItemAbout_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(this, this.Text, "О программе", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
         private void ButtonClear_Click(object sender, EventArgs e)
         {
             rtbLog.Clear();
@@ -1058,7 +1069,8 @@ namespace EMBU
         /// Writes each public instance field of val as a child element named after the field;
         /// properties and private fields are skipped. A null becomes an element with null="true", a
         /// generic collection becomes one Item element per entry, a type accepted by
-        /// ShouldRecurseType recurses, and anything else is stored as ToString text. A field
+        /// ShouldRecurseType recurses, and anything else is stored as text in the invariant culture,
+        /// which ConvertFieldValue reads back. A field
         /// HardRev with a public field value of 2 becomes
         /// &lt;HardRev&gt;&lt;value&gt;2&lt;/value&gt;&lt;/HardRev&gt;.
         /// </summary>
@@ -1118,7 +1130,7 @@ namespace EMBU
                 else
                 {
                     XmlElement pelement = doc.CreateElement(field.Name);
-                    pelement.InnerText = fieldValue.ToString();
+                    pelement.InnerText = Convert.ToString(fieldValue, CultureInfo.InvariantCulture);
                     xelement.AppendChild(pelement);
                 }
             }

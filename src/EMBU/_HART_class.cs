@@ -772,4 +772,24 @@ namespace EMBU
             }
         }
     }
+
+    /// <summary>
+    /// Addressing of the device: preamble count, polling address and the unique (long) address
+    /// made of the manufacturer code, device type and the three device ID bytes.
+    /// </summary>
+    public struct HART_SETTINGS
+    {
+        public int PreambuleCnt;
+        public byte ShortAddres;
+        public byte Manufacturer_code;
+        public byte Device_type;
+        public byte Device_ID0;
+        public byte Device_ID1;
+        public byte Device_ID2;
+        public byte HART_Device_Revision_Level;
+    }
+
+    public enum _POLLING { Polling_addres, Unique_addres }
+
+    public enum _DIRECTION { BURST, MASTER, SLAVE }
 }

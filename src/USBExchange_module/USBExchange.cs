@@ -796,7 +796,7 @@ namespace USBExchange_module
                         _INdata.subCMD = data[4];
                         _INdata.CMD = data[5];
                         _INdata.Status1 = data[6];
-                        _INdata.Status1 = data[7];
+                        _INdata.Status2 = data[7];
                         _INdata.DataSize = len;
                         _INdata.InData = new byte[len - 10];
                         for (int i = 0; i < len - 10; i++)
@@ -861,6 +861,18 @@ namespace USBExchange_module
                 isDone = false;
                 return _INdata;
             }
+        }
+    }
+
+    public delegate void USBExchange_BigUSBdataEventHandler(object sender, USBExchange_BigUSBdataEventArgs e);
+
+    /// <summary>
+    /// A received buffer and the number of valid bytes in it, as the device's regular data.
+    /// </summary>
+    public class USBExchange_BigUSBdataEventArgs : ElsaZa.Device_RegularDataUpdatedEventArgs
+    {
+        public USBExchange_BigUSBdataEventArgs(byte[] buf, int len) : base(buf, len)
+        {
         }
     }
 }
