@@ -97,39 +97,121 @@ namespace EMBU.Tests
         {
             Call(form, handler, null, EventArgs.Empty);
         }
+
+        public static string Text(object form, string control)
+        {
+            return Field<Control>(form, control).Text;
+        }
+
+        public static void SetText(object form, string control, string text)
+        {
+            Field<Control>(form, control).Text = text;
+        }
+
+        public static string LastDialog
+        {
+            get { return Dialogs[Dialogs.Count - 1]; }
+        }
+    }
+
+    /// <summary>A socat pseudo-terminal pair: the program opens App, its peer Dev.</summary>
+    sealed class PtyPair : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "embu-" + Guid.NewGuid().ToString("N"));
+        readonly Process socat;
+
+        public PtyPair()
+        {
+            Directory.CreateDirectory(dir);
+            socat = Start("socat", $"pty,raw,echo=0,link={App} pty,raw,echo=0,link={Dev}");
+            while (!File.Exists(App) || !File.Exists(Dev)) Thread.Sleep(20);
+        }
+
+        public string App { get { return dir + "/app"; } }
+        public string Dev { get { return dir + "/dev"; } }
+
+        public static Process Start(string file, string args)
+        {
+            return Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false });
+        }
+
+        public static void Stop(Process process)
+        {
+            try { process.Kill(); process.WaitForExit(); } catch (InvalidOperationException) { }
+        }
+
+        public void Dispose()
+        {
+            Stop(socat);
+            Directory.Delete(dir, true);
+        }
     }
 
     /// <summary>
-    /// The stand-in device on one end of a socat pty pair and a shown MainForm whose connection
+    /// A peer on a pty pair that answers each request it reads with what answer returns (null:
+    /// no answer) and keeps the requests.
+    /// </summary>
+    sealed class Peer : IDisposable
+    {
+        public readonly List<byte[]> Requests = new List<byte[]>();
+        readonly PtyPair pty = new PtyPair();
+        readonly FileStream end;
+
+        public Peer(Func<byte[], byte[]> answer)
+        {
+            end = new FileStream(pty.Dev, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            var thread = new Thread(() =>
+            {
+                var buf = new byte[512];
+                try
+                {
+                    int n;
+                    while ((n = end.Read(buf, 0, buf.Length)) > 0)
+                    {
+                        byte[] request = buf.Take(n).ToArray();
+                        lock (Requests) Requests.Add(request);
+                        byte[] reply = answer(request);
+                        if (reply != null) end.Write(reply, 0, reply.Length);
+                    }
+                }
+                catch (IOException) { }
+                catch (ObjectDisposedException) { }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
+        public string Port { get { return pty.App; } }
+
+        public void Dispose()
+        {
+            pty.Dispose();
+            end.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The stand-in device on one end of a pty pair and a shown MainForm whose connection
     /// settings point at the other end.
     /// </summary>
     sealed class Rig : IDisposable
     {
         public MainForm Main;
-        readonly string dir = Path.Combine(Path.GetTempPath(), "embu-" + Guid.NewGuid().ToString("N"));
-        readonly Process socat;
+        readonly PtyPair pty = new PtyPair();
         readonly Process device;
 
         public Rig(byte deviceAddress = 0)
         {
-            Directory.CreateDirectory(dir);
-            socat = Start("socat", $"pty,raw,echo=0,link={dir}/app pty,raw,echo=0,link={dir}/dev");
-            while (!File.Exists(dir + "/app") || !File.Exists(dir + "/dev")) Thread.Sleep(20);
-            device = Start("mono", $"{AppDomain.CurrentDomain.BaseDirectory}HartDevice.exe {dir}/dev {deviceAddress}");
+            device = PtyPair.Start("mono", $"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HartDevice.exe")} {pty.Dev} {deviceAddress}");
             Thread.Sleep(500);
             Ui.Run(() =>
             {
                 Main = new MainForm();
                 Main.Show();
-                Main.Port = dir + "/app";
+                Main.Port = pty.App;
                 Main.BaudRate = 1200;
                 Main.DeviceAdress = 0;
             });
-        }
-
-        static Process Start(string file, string args)
-        {
-            return Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false });
         }
 
         /// <summary>Presses the connect button, which runs the whole connect chain.</summary>
@@ -138,9 +220,14 @@ namespace EMBU.Tests
             Ui.Run(() => Ui.Click(Main, "BtnPortConnect_Click"));
         }
 
-        public string Log
+        /// <summary>Runs body on the UI thread, then waits until the device is idle again.</summary>
+        public void Do(Action body)
         {
-            get { return Ui.Field<RichTextBox>(Main, "rtbLog").Text; }
+            Ui.Run(() =>
+            {
+                body();
+                Ui.Idle(Main);
+            });
         }
 
         public void Dispose()
@@ -150,11 +237,8 @@ namespace EMBU.Tests
                 if (Main.device != null && Main.device.connected) Main.device.Disconnect();
                 Main.Dispose();
             });
-            foreach (Process p in new[] { device, socat })
-            {
-                try { p.Kill(); p.WaitForExit(); } catch (InvalidOperationException) { }
-            }
-            Directory.Delete(dir, true);
+            PtyPair.Stop(device);
+            pty.Dispose();
         }
     }
 }
