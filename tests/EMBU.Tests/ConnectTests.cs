@@ -25,6 +25,17 @@ namespace EMBU.Tests
                     Assert.Equal("°C", Ui.Text(main.wInformation, "Unit3label"));
                     Assert.Contains("Чтение значений: выполнено", Ui.Text(main, "rtbLog"));
 
+                    // Auto request keeps reading the values until another panel is chosen
+                    var auto = Ui.Field<CheckBox>(main.wInformation, "AutoRequestcheckBox");
+                    auto.Checked = true;
+                    int reads = Ui.Text(main, "rtbLog").Split('\n').Length;
+                    for (int i = 0; i < 60; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    Ui.Idle(main);
+                    Assert.True(Ui.Text(main, "rtbLog").Split('\n').Length > reads);
+                    var nodes = Ui.Field<TreeView>(main, "NavigationtreeView").Nodes[0].Nodes;
+                    Ui.Field<TreeView>(main, "NavigationtreeView").SelectedNode = nodes[1];
+                    Assert.False(auto.Checked);
+
                     Ui.Click(main, "BtnPortConnect_Click");
                     Assert.False(main.device.connected);
                     Assert.EndsWith("Отключено.", Ui.Field<ToolStripStatusLabel>(main, "StatusLabel1").Text);

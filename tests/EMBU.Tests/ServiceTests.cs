@@ -80,7 +80,16 @@ namespace EMBU.Tests
             using (var rig = new Rig())
             {
                 rig.Connect();
-                Ui.Run(() => Ui.Click(rig.Main, "ButtonSave_Click"));
+                Ui.Run(() =>
+                {
+                    var view = Ui.Field<ToolStripMenuItem>(rig.Main, "TSMenuItemViewLog");
+                    view.Checked = true;
+                    Ui.Click(rig.Main, "TSMenuItemViewLog_Click");
+                    Assert.False(Ui.Field<SplitContainer>(rig.Main, "splitContainer2").Panel2Collapsed);
+                    Ui.Click(rig.Main, "ButtonSave_Click");
+                    Ui.Click(rig.Main, "ButtonClear_Click");
+                    Assert.Equal("", Ui.Text(rig.Main, "rtbLog"));
+                });
                 string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "logfile.txt");
                 Assert.Contains("Скорость: 1200 Подключено.", File.ReadAllText(file));
             }
