@@ -143,6 +143,8 @@ namespace ElsaZa
 
         private MainForm main;
         private __Protocol protocol;
+        // Длинный тег передается в ISO-8859-1
+        private static readonly Encoding Latin1 = Encoding.GetEncoding("ISO-8859-1");
 
         /// <summary>
         /// The operation that runs on the worker: its name for the log, the data type it updates
@@ -300,7 +302,7 @@ namespace ElsaZa
                 HARTDeviceData.Message = Unpack(d, 0, 24);
                 if (device_background_worker.CancellationPending) { e.Cancel = true; return false; }
                 if (!Exchange(20, new byte[0], out d)) return false;
-                HARTDeviceData.LongTag = Encoding.GetEncoding("ISO-8859-1").GetString(d, 0, 32).TrimEnd(' ');
+                HARTDeviceData.LongTag = Latin1.GetString(d, 0, 32).TrimEnd(' ');
                 return true;
             });
         }
@@ -321,9 +323,9 @@ namespace ElsaZa
                 if (!Exchange(17, Pack(HARTDeviceData.Message, 32), out d)) return false;
                 HARTDeviceData.Message = Unpack(d, 0, 24);
                 if (device_background_worker.CancellationPending) { e.Cancel = true; return false; }
-                d = Encoding.GetEncoding("ISO-8859-1").GetBytes((HARTDeviceData.LongTag ?? "").PadRight(32).Substring(0, 32));
+                d = Latin1.GetBytes((HARTDeviceData.LongTag ?? "").PadRight(32).Substring(0, 32));
                 if (!Exchange(22, d, out d)) return false;
-                HARTDeviceData.LongTag = Encoding.GetEncoding("ISO-8859-1").GetString(d, 0, 32).TrimEnd(' ');
+                HARTDeviceData.LongTag = Latin1.GetString(d, 0, 32).TrimEnd(' ');
                 return true;
             });
         }
