@@ -4,6 +4,7 @@
  * closes.
  */
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -32,7 +33,9 @@ namespace EMBU
 
         private void Calculate_Ok_Click(object sender, EventArgs e)
         {
-            if (float.TryParse(TxtCalculater.Text, out float val_text))
+            // The key filter lets only a decimal comma through, so the text is read as Russian
+            // Windows reads it, whatever the machine's culture.
+            if (float.TryParse(TxtCalculater.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.GetCultureInfo("ru-RU"), out float val_text))
             {
                 if(val == 1)
                 {

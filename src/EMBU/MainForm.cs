@@ -495,6 +495,7 @@ namespace EMBU
                 _port = key.GetValue("Port", "COM33").ToString();
                 _baudrate = Int32.Parse(key.GetValue("BaudRate", "115200").ToString());
                 AutoUSBPort = Boolean.Parse(key.GetValue("AutoUSBPort", "true").ToString());
+                key.Close();
             }
         }
 
@@ -955,6 +956,7 @@ namespace EMBU
             if (fm.ShowDialog() == DialogResult.OK)
             {
             }
+            fm.Dispose();
         }
 
         private void AdjustmenthighMenuItem_Click(object sender, EventArgs e)
@@ -1067,8 +1069,8 @@ namespace EMBU
 
         /// <summary>
         /// Writes each public instance field of val as a child element named after the field;
-        /// properties and private fields are skipped. A null becomes an element with null="true", a
-        /// generic collection becomes one Item element per entry, a type accepted by
+        /// properties and private fields are skipped. A null becomes an element with null="true", an
+        /// array or generic collection becomes one Item element per entry, a type accepted by
         /// ShouldRecurseType recurses, and anything else is stored as text in the invariant culture,
         /// which ConvertFieldValue reads back. A field
         /// HardRev with a public field value of 2 becomes
@@ -1098,7 +1100,7 @@ namespace EMBU
                     nilElement.SetAttribute("null", "true");
                     xelement.AppendChild(nilElement);
                 }
-                else if (type.IsGenericType && typeof(IEnumerable).IsAssignableFrom(type))
+                else if ((type.IsArray || type.IsGenericType) && typeof(IEnumerable).IsAssignableFrom(type))
                 {
                     XmlElement listElement = doc.CreateElement(field.Name);
                     xelement.AppendChild(listElement);
@@ -1115,7 +1117,7 @@ namespace EMBU
                         }
                         else
                         {
-                            itemElement.InnerText = item?.ToString() ?? string.Empty;
+                            itemElement.InnerText = Convert.ToString(item, CultureInfo.InvariantCulture);
                         }
 
                         listElement.AppendChild(itemElement);
@@ -1177,10 +1179,10 @@ namespace EMBU
                 }
 
                 // Обрабатываем коллекции
-                if (type.IsGenericType && typeof(IEnumerable).IsAssignableFrom(type))
+                if ((type.IsArray || type.IsGenericType) && typeof(IEnumerable).IsAssignableFrom(type))
                 {
                     // Определяем тип элементов в коллекции
-                    Type itemType = type.GetGenericArguments()[0];
+                    Type itemType = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
                     // Создаем новую List<T> и заполняем её
                     IList list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(itemType));
 

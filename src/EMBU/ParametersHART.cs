@@ -88,11 +88,14 @@ namespace EMBU
             txtDescriptor.Text = main.device.HARTDeviceData.Descriptor;
             txtMessage.Text = main.device.HARTDeviceData.Message;
             txtLongTag.Text = main.device.HARTDeviceData.LongTag;
-            // Data must hold a real calendar date. Month 0, or day 31 in a 30-day month, makes the
-            // DateTime constructor throw ArgumentOutOfRangeException after the text boxes are
-            // already filled.
-            DateTime date=new DateTime(main.device.HARTDeviceData.Data.year,main.device.HARTDeviceData.Data.month, main.device.HARTDeviceData.Data.day);
-            dateTimePicker1.Value = date;
+            // A date that is no real calendar date, such as month 0 or day 31 in a 30-day month,
+            // leaves the date picker as it was.
+            try
+            {
+                DateTime date=new DateTime(main.device.HARTDeviceData.Data.year,main.device.HARTDeviceData.Data.month, main.device.HARTDeviceData.Data.day);
+                dateTimePicker1.Value = date;
+            }
+            catch (ArgumentOutOfRangeException) { }
 
             // Re-arms the read button; see isReady.
             isReady = false;
@@ -136,6 +139,11 @@ namespace EMBU
 
         private void UpdatalStripButton1_Click(object sender, EventArgs e)
         {
+            if (main.device == null)
+            {
+                MessageBox.Show("Подключитесь к устройству");
+                return;
+            }
 
             // The button stays disabled while ReadHartInfo and ValidateAllFields run synchronously
             // on the UI thread.
@@ -189,8 +197,8 @@ namespace EMBU
         /// Setting e.Handled drops the keystroke before it reaches the box. Enter, BackSpace and
         /// Escape return early and keep their normal effect. Any other control character falls
         /// through to IsValidChar, which rejects it because it is below 0x20. A printable key is
-        /// also dropped when the box already holds its limit, e.g. a ninth character in
-        /// txtShortTag.
+        /// also dropped when the box would exceed its limit, e.g. a ninth character in
+        /// txtShortTag; a key that replaces selected text is let through.
         /// </summary>
         private void TextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -225,7 +233,7 @@ namespace EMBU
             if (textBox != null)
             {
                 int maxLength = GetMaxLength(textBox.Name);
-                if (textBox.Text.Length >= maxLength)
+                if (textBox.Text.Length - textBox.SelectionLength >= maxLength)
                 {
                     e.Handled = true;
                     return;

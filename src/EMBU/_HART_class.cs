@@ -557,6 +557,7 @@ namespace EMBU
                 catch
                 {
                     isDone = false;
+                    isBusy = false;
                     return _input_data;
                 }
                 // Reads all waiting bytes in one call, including any left from before, and parses
@@ -571,12 +572,13 @@ namespace EMBU
                     if (_input_data.CMD==CMD)
                     {
                         // For command 158, the request is repeated while the reply's index differs
-                        // from rcv_index_old, which stays 0 in this method. Each repeat uses up
-                        // one of the three attempts.
+                        // from rcv_index_old, the index of the previous reply in this call (0 at
+                        // first). Each repeat uses up one of the three attempts.
                         if (_input_data.CMD == 158)
                         {
                             if (rcv_index_old != rcv_index)
                             {
+                                rcv_index_old = rcv_index;
                                 n_request++;
                                 if (debug)
                                 {
@@ -593,6 +595,7 @@ namespace EMBU
                 else  {_input_data.isDone = false;}
             }
             
+            isBusy = false;
             return _input_data;
         }
         

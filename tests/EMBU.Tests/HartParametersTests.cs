@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,8 +12,11 @@ namespace EMBU.Tests
         {
             using (var rig = new Rig())
             {
-                rig.Connect();
                 var panel = rig.Main.wParametersHART;
+                Action read = () => Ui.Call(panel, "UpdatalStripButton1_Click", Ui.Field<ToolStripButton>(panel, "UpdatalStripButton1"), EventArgs.Empty);
+                Ui.Run(read);
+                Assert.Contains("Подключитесь к устройству", Ui.LastDialog);
+                rig.Connect();
                 rig.Do(() =>
                 {
                     Ui.SetText(panel, "txtShortTag", "TANK-7");
@@ -26,7 +30,7 @@ namespace EMBU.Tests
                 {
                     Ui.Click(panel, "toolStripButton1_Click");
                     Ui.Field<DateTimePicker>(panel, "dateTimePicker1").Value = new DateTime(2000, 1, 1);
-                    Ui.Call(panel, "UpdatalStripButton1_Click", Ui.Field<ToolStripButton>(panel, "UpdatalStripButton1"), EventArgs.Empty);
+                    read();
                 });
                 Ui.Run(() =>
                 {
@@ -35,6 +39,20 @@ namespace EMBU.Tests
                     Assert.Equal("FLOAT CHAMBER 2", Ui.Text(panel, "txtDescriptor"));
                     Assert.Equal("CHECKED BY SERVICE 12/2026", Ui.Text(panel, "txtMessage"));
                     Assert.Equal("Tank 7 displacer (lower)", Ui.Text(panel, "txtLongTag"));
+                    Assert.Equal(new DateTime(2026, 12, 18), Ui.Field<DateTimePicker>(panel, "dateTimePicker1").Value);
+                });
+
+                // A date that is no calendar date (month 0) keeps the picker and the read button working
+                rig.Do(() =>
+                {
+                    rig.Main.device.HARTDeviceData.Data.month = 0;
+                    rig.Main.device.WriteHartInfo();
+                });
+                rig.Do(read);
+                rig.Do(read);
+                Ui.Run(() =>
+                {
+                    Assert.Equal(3, Regex.Matches(Ui.Text(rig.Main, "rtbLog"), "Чтение параметров HART: выполнено").Count);
                     Assert.Equal(new DateTime(2026, 12, 18), Ui.Field<DateTimePicker>(panel, "dateTimePicker1").Value);
                 });
             }

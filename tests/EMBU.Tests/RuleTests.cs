@@ -100,6 +100,26 @@ namespace EMBU.Tests
                 });
             }
         }
+
+        [Fact]
+        public void Command158IsRepeatedOnlyUntilTheIndexRepeats()
+        {
+            using (var peer = new Peer(req => Reply(0x86, 0xBB, 7, 1, 2, 3, 158, 4, 0, 0, 0, 5)))
+            {
+                Ui.Run(() =>
+                {
+                    using (var main = new MainForm())
+                    {
+                        var hart = Open(main, peer.Port);
+                        _INPUT_DATA result = hart.ReadWait(158, new byte[0], true);
+                        hart.ClosePort();
+
+                        Assert.Equal(2, peer.Requests.Count);
+                        Assert.True(result.isDone);
+                    }
+                });
+            }
+        }
     }
 
     public class DeviceRuleTests

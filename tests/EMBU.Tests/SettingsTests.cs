@@ -8,6 +8,8 @@ namespace EMBU.Tests
 {
     public class SettingsTests
     {
+        public struct Points { public float[] Values; }
+
         [Fact]
         public void SettingsWrittenFromThePanelReadBack()
         {
@@ -64,6 +66,14 @@ namespace EMBU.Tests
                     Assert.Equal(0.8f, main.device.DeviceData.Calculatedensitymedium.value);
                     Assert.Equal(1.25f, main.device.DeviceData.Calculatedensitydownmedium.value);
                     Assert.Equal("0,8", Ui.Text(main.wSettings, "txtDensityMedium"));
+
+                    // An array field is written item by item and read back
+                    var doc = new System.Xml.XmlDocument();
+                    var element = doc.CreateElement("Points");
+                    Ui.Call(main, "SaveFromStructure", doc, element, new Points { Values = new[] { 0.5f, 1.25f } });
+                    var args = new object[] { new Points(), element };
+                    Ui.Call(main, "LoadToStructure", args);
+                    Assert.Equal(new[] { 0.5f, 1.25f }, ((Points)args[0]).Values);
                 }
             });
         }
@@ -80,6 +90,16 @@ namespace EMBU.Tests
                     Ui.SetText(calculator, "TxtCalculater", "0,75");
                     Ui.Click(calculator, "Calculate_Ok_Click");
                 });
+                // The comma the key filter allows is a decimal comma on a machine with a dot culture too
+                rig.Do(() =>
+                {
+                    CultureInfo culture = CultureInfo.CurrentCulture;
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                    var calculator = new CalculaterDensity(rig.Main, 3);
+                    Ui.SetText(calculator, "TxtCalculater", "1,25");
+                    Ui.Click(calculator, "Calculate_Ok_Click");
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                });
                 rig.Do(() =>
                 {
                     rig.Main.device.DeviceData = new SELVERIA_Device.__DEVICE_DATA();
@@ -89,6 +109,7 @@ namespace EMBU.Tests
                 {
                     Assert.Contains("Внутренняя программа 0x2E: выполнено", Ui.Text(rig.Main, "rtbLog"));
                     Assert.Equal(0.75f, rig.Main.device.DeviceData.Calculatedensityuppermedium.value);
+                    Assert.Equal(1.25f, rig.Main.device.DeviceData.Calculatedensitydownmedium.value);
                     Assert.Equal(1000f, rig.Main.device.DeviceData.Calculatedensitymedium.value);
                 });
             }
