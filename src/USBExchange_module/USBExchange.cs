@@ -52,8 +52,8 @@ namespace USBExchange_module
         /// </summary>
         protected Boolean isOpen = false;
         /// <summary>
-        /// Every send sets this to true. Only Write clears it again, and only after it has written
-        /// to an open port.
+        /// Every send sets this to true. ReadWait and ReadWaitBIG clear it when they return; Write
+        /// clears it only after it has written to an open port.
         /// </summary>
         protected Boolean isBusy = false;
         protected Boolean isTimeout = false;
@@ -146,13 +146,13 @@ namespace USBExchange_module
             if (File.Exists(Path_))
             {
                 StreamWriter w = File.AppendText(Path_);
-                w.WriteLine(DateTime.Now.ToString("HH:mm:ss:ms") + "  " + Type + ":  " + Text);
+                w.WriteLine(DateTime.Now.ToString("HH:mm:ss:fff") + "  " + Type + ":  " + Text);
                 w.Close();
             }
             else
             {
                 StreamWriter w = new StreamWriter(Path_);
-                w.WriteLine(DateTime.Now.ToString("HH:mm:ss:ms") + "  " + Type + ":  " + Text);
+                w.WriteLine(DateTime.Now.ToString("HH:mm:ss:fff") + "  " + Type + ":  " + Text);
                 w.Close();
             }
         }
@@ -303,6 +303,7 @@ namespace USBExchange_module
 
 
                 int ix = 0;
+                byteRecived = 0;
 
                 // сначала пробуем принять первый символ
                 try
@@ -444,9 +445,9 @@ namespace USBExchange_module
         /// <summary>
         /// Sends one framed command and blocks until a reply arrives or the wait runs out. It notes
         /// how many bytes were already waiting, writes the frame, sleeps 450 ms, checks once more
-        /// after 180 ms if nothing changed, then reads everything in the input buffer and parses
-        /// it. The result keeps isDone false when nothing new arrived, the port failed or the reply
-        /// did not parse.
+        /// after 180 ms if nothing changed, waits while the count still grows, then reads everything
+        /// in the input buffer and parses it. The result keeps isDone false when nothing new
+        /// arrived, the port failed or the reply did not parse.
         /// </summary>
         public ElsaZa._INPUT_DATA ReadWait(byte CMD, byte[] Buff)
         {
@@ -530,11 +531,13 @@ namespace USBExchange_module
 
             try
             {
-                // The loop adds at most one 180 ms wait: it exits as soon as the count differs,
-                // and it breaks if the count is still unchanged after that wait. The total wait is
-                // therefore either 450 or 630 ms.
-                while (old_buf == serial.BytesToRead)
+                // The loop breaks if the count is still unchanged after one 180 ms wait. Once bytes
+                // have come, it waits in 180 ms steps until the count stops growing, so a reply
+                // that is still arriving is read whole.
+                int seen = old_buf;
+                while (old_buf == serial.BytesToRead || seen != serial.BytesToRead)
                 {
+                    seen = serial.BytesToRead;
                     Thread.Sleep(180);
                     if (old_buf == serial.BytesToRead) { break; }
                 }
@@ -542,6 +545,7 @@ namespace USBExchange_module
             catch
             {
                 isDone = false;
+                isBusy = false;
                 return (_INdata);
             }
 
@@ -565,6 +569,7 @@ namespace USBExchange_module
             // the next call.
             serial.DiscardInBuffer();
             serial.DiscardOutBuffer();
+            isBusy = false;
             return (_INdata);
         }
 
@@ -671,9 +676,10 @@ namespace USBExchange_module
         }
 
         /// <summary>
-        /// Works like ReadWait but is meant for large replies. It waits 500 ms plus at most one
-        /// extra 100 ms, reads everything waiting, does not log the sent frame, and parses with
-        /// Analize_BIGdata. Its fallback result reports CMD 0xA2 instead of the requested command.
+        /// Works like ReadWait but is meant for large replies. It waits 500 ms, one extra 100 ms if
+        /// nothing came, and in 100 ms steps while the count grows, reads everything waiting, does
+        /// not log the sent frame, and parses with Analize_BIGdata. Its fallback result reports CMD
+        /// 0xA2 instead of the requested command.
         /// </summary>
         public ElsaZa._INPUT_DATA ReadWaitBIG(byte CMD, byte[] Buff)
         {
@@ -735,8 +741,10 @@ namespace USBExchange_module
 
             try
             {
-                while (old_buf == serial.BytesToRead)
+                int seen = old_buf;
+                while (old_buf == serial.BytesToRead || seen != serial.BytesToRead)
                 {
+                    seen = serial.BytesToRead;
                     Thread.Sleep(100);
                     if (old_buf == serial.BytesToRead) { break; }
                 }
@@ -744,6 +752,7 @@ namespace USBExchange_module
             catch
             {
                 isDone = false;
+                isBusy = false;
                 return (_INdata);
             }
 
@@ -768,6 +777,7 @@ namespace USBExchange_module
 
             serial.DiscardInBuffer();
             serial.DiscardOutBuffer();
+            isBusy = false;
             return (_INdata);
         }
 

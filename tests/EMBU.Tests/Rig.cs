@@ -149,7 +149,8 @@ namespace EMBU.Tests
 
     /// <summary>
     /// A peer on a pty pair that answers each request it reads with what answer returns (null:
-    /// no answer) and keeps the requests.
+    /// no answer) and keeps the requests. With pace set, a reply goes out in 256-byte pieces that
+    /// many milliseconds apart, as on a slow line.
     /// </summary>
     sealed class Peer : IDisposable
     {
@@ -157,7 +158,7 @@ namespace EMBU.Tests
         readonly PtyPair pty = new PtyPair();
         readonly FileStream end;
 
-        public Peer(Func<byte[], byte[]> answer)
+        public Peer(Func<byte[], byte[]> answer, int pace = 0)
         {
             end = new FileStream(pty.Dev, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             var thread = new Thread(() =>
@@ -171,7 +172,11 @@ namespace EMBU.Tests
                         byte[] request = buf.Take(n).ToArray();
                         lock (Requests) Requests.Add(request);
                         byte[] reply = answer(request);
-                        if (reply != null) end.Write(reply, 0, reply.Length);
+                        for (int i = 0; reply != null && i < reply.Length; i += 256)
+                        {
+                            if (i > 0) Thread.Sleep(pace);
+                            end.Write(reply, i, Math.Min(256, reply.Length - i));
+                        }
                     }
                 }
                 catch (IOException) { }

@@ -306,6 +306,25 @@ namespace EMBU.Tests
         }
 
         [Fact]
+        public void ReplyStillArrivingIsReadWhole()
+        {
+            byte[] data = Enumerable.Range(0, 3000).Select(i => (byte)i).ToArray();
+            using (var peer = new Peer(req => Reply(0, req[4], 0, 0, data), 60))
+            {
+                var usb = new USBExchange();
+                usb.OpenPort(peer.Port, 115200);
+                _INPUT_DATA small = usb.ReadWait(0x42, new byte[0]);
+                _INPUT_DATA big = usb.ReadWaitBIG(0x43, new byte[0]);
+                usb.ClosePort();
+
+                Assert.True(small.isDone);
+                Assert.Equal(data, small.InData);
+                Assert.True(big.isDone);
+                Assert.Equal(data, big.InData);
+            }
+        }
+
+        [Fact]
         public void CutOffReplyIsNotDone()
         {
             using (var peer = new Peer(req => Reply(0, req[4], 0, 0, 1, 2, 3, 4).Take(9).ToArray()))
