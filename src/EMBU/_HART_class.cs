@@ -444,10 +444,10 @@ namespace EMBU
                     serial.RtsEnable = false;
                 }
 
-                isBusy = false;
                 isDone = false; 
             }
             else MessageBox.Show("Порт закрыт", "Ошибка 1", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            isBusy = false;
         }
 
         /// <summary>

@@ -384,7 +384,7 @@ namespace USBExchange_module
 
         /// <summary>
         /// Builds a frame around Buff and sends it without waiting for a reply. If the port is
-        /// closed, it shows an error, sends nothing and leaves isBusy true.
+        /// closed, it shows an error and sends nothing.
         /// </summary>
         public void Write(byte CMD, byte[] Buff)
         {
@@ -438,6 +438,7 @@ namespace USBExchange_module
             }
             else
             {
+                isBusy = false;
                 MessageBox.Show("Порт закрыт", "Ошибка 1", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
