@@ -322,8 +322,7 @@ namespace EMBU
             NavigationtreeView.ExpandAll();
 
             ProgVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-            String progver = ProgVersion.ToString();
-            this.Text += (" (" + progver + ")");
+            this.Text += (" (" + ProgVersion.ToString() + ")");
 
             // До подключения
             BtnPortConnect.Text = "Подключиться";
@@ -332,14 +331,6 @@ namespace EMBU
             // Нарисовать иконки
             Bitmap img = new Bitmap(this.GetType(), "disconnected-250.png");
             BtnPortConnect.Image = img;
-
-            string txt = "";
-            switch (_protocol)
-            {
-                case __Protocol.HART:
-                    txt = "HART ";
-                    break;
-            }
         }
 
         private void MainForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
@@ -661,9 +652,8 @@ namespace EMBU
             int Len = (str.Length * 3) / 4;
             int RemLen = (str.Length * 3) % 4;
             byte[] PackedStr = new byte[Len + RemLen];
-            int l, i, j;
+            int i, j;
             byte data;
-            l = str.Length;
             // Worked example for "AB": A (0x41) keeps 0x01, B (0x42) keeps 0x02 and both pads keep
             // 0x3F, giving 0x04, 0x2F, 0xFF. The byte cast drops any character bits above 0xFF
             // before masking.
@@ -1284,12 +1274,11 @@ namespace EMBU
 
             try
             {
-                Type t = targetType;
-                if (t.IsEnum)
+                if (targetType.IsEnum)
                 {
-                    return Enum.Parse(t, value);
+                    return Enum.Parse(targetType, value);
                 }
-                return Convert.ChangeType(value, t, CultureInfo.InvariantCulture);
+                return Convert.ChangeType(value, targetType, CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -1359,7 +1348,7 @@ namespace EMBU
         public void UpdateDeviceStatus()
         {
             // Нарисовать information
-            tsLabelDeviceStatus.Text = Convert.ToString((int)device.Status, 2).PadLeft(16, '0');
+            tsLabelDeviceStatus.Text = Convert.ToString(device.Status, 2).PadLeft(16, '0');
         }
 
         private void AdjustmentMenuItem_Click(object sender, EventArgs e)

@@ -381,7 +381,6 @@ namespace EMBU
             txtShortTag.Clear();
             txtDescriptor.Clear();
             txtMessage.Clear();
-            txtMessage.Clear();
             txtLongTag.Clear();
         }
 

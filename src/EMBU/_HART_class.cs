@@ -233,15 +233,13 @@ namespace EMBU
                     }
                     else
                     {
-                        string msg = ex.Message;
-                        MessageBox.Show("Параметры выходят за границы разрешенных.\r\n" + msg, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show("Параметры выходят за границы разрешенных.\r\n" + ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                 }
                 catch (Exception ex)
                 {
-                    string msg = ex.Message;
-                    MessageBox.Show("Ошибка открытия порта.\r\n" + msg, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("Ошибка открытия порта.\r\n" + ex.Message, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     isOpen = false;
                     return;
                 }
@@ -274,7 +272,6 @@ namespace EMBU
         {
             List<char> value = new List<char>();
             byte byte_val;
-            string decoded_val;
 
             if (data.Length < 3)
             {
@@ -333,8 +330,7 @@ namespace EMBU
                 }
             }
 
-            decoded_val = new string(value.ToArray());
-            return decoded_val;
+            return new string(value.ToArray());
         }
 
         /// <summary>
@@ -350,7 +346,6 @@ namespace EMBU
             int msgLen = ch.Length * 3 / 4;
             int remainder = ch.Length * 3 % 4;
             byte[] btmsg = new byte[msgLen + remainder];
-            int val = ch.Length;
             byte byt;
 
             for (int j = 0, i = 0; i < ch.Length; i += 4)
@@ -466,7 +461,6 @@ namespace EMBU
             _input_data.Status2 = 0x00;
             _input_data.InData = new byte[0];
             _input_data.isDone = false;
-            isBusy = true;
 
             // Builds the same frame layout and checksum as Write.
             List<byte> output_data = new List<byte>();
@@ -614,7 +608,6 @@ namespace EMBU
             _input_data.Status2 = 0x00;
             _input_data.isDone = false;
             int SOM = 0;
-            int Check_sum_ind = 0;
 
             List<byte> input_data = new List<byte>();
             List<byte> returned_data = new List<byte>();
@@ -629,7 +622,6 @@ namespace EMBU
                     if ((data[i] & 0x07) == 0x06)
                     {
                         SOM = i;
-                        Check_sum_ind = i;
                         break;
                     }
                 }
@@ -723,7 +715,6 @@ namespace EMBU
                         _status_byte_2 = data[SOM + 9];
                         for (int i = SOM + 10; i < data.Length - 1; i++)
                             returned_data.Add(data[i]);
-                        _input_data.InData = returned_data.ToArray();
                         _input_data.InData = returned_data.ToArray();
                         _input_data.isDone = true;
                     }

@@ -218,15 +218,13 @@ namespace USBExchange_module
                     }
                     else
                     {
-                        string msg = ex.Message;
-                        System.Windows.Forms.MessageBox.Show("Параметры выходят за границы разрешенных.\r\n" + msg, "Ошибка", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                        System.Windows.Forms.MessageBox.Show("Параметры выходят за границы разрешенных.\r\n" + ex.Message, "Ошибка", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                         return;
                     }
                 }
                 catch (Exception ex)
                 {
-                    string msg = ex.Message;
-                    System.Windows.Forms.MessageBox.Show("Ошибка открытия порта.\r\n" + msg, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    System.Windows.Forms.MessageBox.Show("Ошибка открытия порта.\r\n" + ex.Message, "Ошибка!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 finally
@@ -400,22 +398,22 @@ namespace USBExchange_module
             // and two trailer bytes. Buff.Length must stay under 65528 because count is a UInt16.
             byte[] Buffer = new byte[buffer_size + 8];
             UInt16 count = 0;
-            Buffer[count++] = (byte)31;
-            Buffer[count++] = (byte)119;
+            Buffer[count++] = 31;
+            Buffer[count++] = 119;
             // Placeholders for the 16-bit frame length, filled in once the whole frame is built.
             Buffer[count++] = 0;
             Buffer[count++] = 0;
-            Buffer[count++] = (byte)CMD;
+            Buffer[count++] = CMD;
             Buffer[count++] = _flags;
 
             for (UInt16 i = 0; i < buffer_size; ++i)
             {
-                Buffer[count++] = (byte)Buff[i];
+                Buffer[count++] = Buff[i];
             }
             // After the two trailer bytes, count equals Buff.Length + 8, which is the whole frame
             // length.
-            Buffer[count++] = (byte)47;
-            Buffer[count++] = (byte)85;
+            Buffer[count++] = 47;
+            Buffer[count++] = 85;
 
             // BitConverter uses the machine's byte order. On a little-endian machine, a 3-byte
             // payload gives count 11, so bytes 2 and 3 become 0B 00.
@@ -471,18 +469,18 @@ namespace USBExchange_module
             byte[] Buffer = new byte[buffer_size + 8];
             UInt16 count = 0;
 
-            Buffer[count++] = (byte)31;
-            Buffer[count++] = (byte)119;
+            Buffer[count++] = 31;
+            Buffer[count++] = 119;
             Buffer[count++] = 0;
             Buffer[count++] = 0;
-            Buffer[count++] = (byte)CMD;
+            Buffer[count++] = CMD;
             Buffer[count++] = _flags;
             for (UInt16 i = 0; i < buffer_size; ++i)
             {
-                Buffer[count++] = (byte)Buff[i];
+                Buffer[count++] = Buff[i];
             }
-            Buffer[count++] = (byte)47;
-            Buffer[count++] = (byte)85;
+            Buffer[count++] = 47;
+            Buffer[count++] = 85;
 
             BitConverter.GetBytes(count).CopyTo(Buffer, 2);
 
@@ -701,19 +699,19 @@ namespace USBExchange_module
             byte[] Buffer = new byte[buffer_size + 8];
             UInt16 count = 0;
 
-            Buffer[count++] = (byte)31;
-            Buffer[count++] = (byte)119;
+            Buffer[count++] = 31;
+            Buffer[count++] = 119;
             Buffer[count++] = 0;
             Buffer[count++] = 0;
-            Buffer[count++] = (byte)CMD;
+            Buffer[count++] = CMD;
             Buffer[count++] = _flags;
 
             for (UInt16 i = 0; i < buffer_size; ++i)
             {
-                Buffer[count++] = (byte)Buff[i];
+                Buffer[count++] = Buff[i];
             }
-            Buffer[count++] = (byte)47;
-            Buffer[count++] = (byte)85;
+            Buffer[count++] = 47;
+            Buffer[count++] = 85;
 
             BitConverter.GetBytes(count).CopyTo(Buffer, 2);
 
