@@ -302,7 +302,7 @@ namespace ElsaZa
                 HARTDeviceData.Message = Unpack(d, 0, 24);
                 if (device_background_worker.CancellationPending) { e.Cancel = true; return false; }
                 if (!Exchange(20, new byte[0], out d)) return false;
-                HARTDeviceData.LongTag = Latin1.GetString(d, 0, 32).TrimEnd(' ');
+                HARTDeviceData.LongTag = Latin1.GetString(d, 0, HartHelper.MaxLongTag).TrimEnd(' ');
                 return true;
             });
         }
@@ -312,20 +312,20 @@ namespace ElsaZa
             StartOperation("Запись параметров HART", _DATA_TYPE.HARTinfo, e =>
             {
                 byte[] d = new byte[21];
-                Pack(HARTDeviceData.Tag, 8).CopyTo(d, 0);
-                Pack(HARTDeviceData.Descriptor, 16).CopyTo(d, 6);
+                Pack(HARTDeviceData.Tag, HartHelper.MaxShortTag).CopyTo(d, 0);
+                Pack(HARTDeviceData.Descriptor, HartHelper.MaxDescriptor).CopyTo(d, 6);
                 d[18] = HARTDeviceData.Data.day;
                 d[19] = HARTDeviceData.Data.month;
                 d[20] = (byte)(HARTDeviceData.Data.year - 1900);
                 if (!Exchange(18, d, out d)) return false;
                 SetTagDescriptorDate(d);
                 if (device_background_worker.CancellationPending) { e.Cancel = true; return false; }
-                if (!Exchange(17, Pack(HARTDeviceData.Message, 32), out d)) return false;
+                if (!Exchange(17, Pack(HARTDeviceData.Message, HartHelper.MaxMessage), out d)) return false;
                 HARTDeviceData.Message = Unpack(d, 0, 24);
                 if (device_background_worker.CancellationPending) { e.Cancel = true; return false; }
-                d = Latin1.GetBytes((HARTDeviceData.LongTag ?? "").PadRight(32).Substring(0, 32));
+                d = Latin1.GetBytes((HARTDeviceData.LongTag ?? "").PadRight(HartHelper.MaxLongTag).Substring(0, HartHelper.MaxLongTag));
                 if (!Exchange(22, d, out d)) return false;
-                HARTDeviceData.LongTag = Latin1.GetString(d, 0, 32).TrimEnd(' ');
+                HARTDeviceData.LongTag = Latin1.GetString(d, 0, HartHelper.MaxLongTag).TrimEnd(' ');
                 return true;
             });
         }
