@@ -145,7 +145,7 @@ namespace EMBU
 
         /// <summary>
         /// Order matters. ReadConfig runs first so later steps see the stored settings, and the
-        /// panels must exist before DisconnectAllForm and DisambleAllForm touch them. The log menu
+        /// panels must exist before DisconnectAllForm and DisableAllForm touch them. The log menu
         /// item starts unchecked, so the log panel starts collapsed.
         /// </summary>
         public MainForm()
@@ -157,7 +157,7 @@ namespace EMBU
 
             // На время конфигурирования
             DisconnectAllForm();
-            DisambleAllForm();
+            DisableAllForm();
             // Загружаем картинку
             img = new Bitmap(this.GetType(), "1.png");
             pictureBox1.Image = img;
@@ -196,7 +196,7 @@ namespace EMBU
         /// Hides the restricted fields and menu items that EnableAllForm later shows again; it runs
         /// once at startup.
         /// </summary>
-        private void DisambleAllForm()
+        private void DisableAllForm()
         {
             wInformation.SetGroupBoxVisibility(false);
             wMainSettings.SetSomeFieldsVisibility(false);
@@ -261,7 +261,7 @@ namespace EMBU
         }
 
         /// <summary>
-        /// Undoes DisambleAllForm. It unlocks saving, the factory save and the serial number, tags
+        /// Undoes DisableAllForm. It unlocks saving, the factory save and the serial number, tags
         /// the calibration node Enable so it can be selected, and hides the information picture
         /// again.
         /// </summary>
@@ -677,7 +677,7 @@ namespace EMBU
             return (PackedStr);
         }
 
-        private void ToolStripMenuItemsave_Click(object sender, EventArgs e)
+        private void TSMenuItemSaveAsFactory_Click(object sender, EventArgs e)
         {
             // Wired to the save-as-factory menu item; it asks the device to run internal program
             // 0x82 with an empty argument array.
@@ -688,7 +688,7 @@ namespace EMBU
             device.RunInternalProgramm(0x82, requestByte.ToArray());
         }
 
-        private void SettingMenuItem_Click(object sender, EventArgs e)
+        private void TSMenuItemLoadFactory_Click(object sender, EventArgs e)
         {
             // Wired to the load-factory menu item; it asks the device to run internal program 0x81
             // with an empty argument array.
@@ -699,7 +699,7 @@ namespace EMBU
             device.RunInternalProgramm(0x81, requestByte.ToArray());
         }
 
-        private void ToolStripMenuItemserial_Click(object sender, EventArgs e)
+        private void TSMenuItemSetSerialNum_Click(object sender, EventArgs e)
         {
             // Modal serial number dialog; it gets this form and is disposed after it closes.
             SerialNum fm = new SerialNum(this);

@@ -32,7 +32,7 @@ namespace EMBU
             MainparametrgroupBox = new GroupBox();
             pictureBox1 = new PictureBox();
             toolStrip1 = new ToolStrip();
-            UpdatalStripButton1 = new ToolStripButton();
+            ReadtoolStripButton = new ToolStripButton();
             toolStripSeparator1 = new ToolStripSeparator();
             SavetoolStripButton = new ToolStripButton();
             toolStripSeparator2 = new ToolStripSeparator();
@@ -87,22 +87,22 @@ namespace EMBU
             // toolStrip1
             // 
             toolStrip1.ImageScalingSize = new Size(24, 24);
-            toolStrip1.Items.AddRange(new ToolStripItem[] { UpdatalStripButton1, toolStripSeparator1, SavetoolStripButton, toolStripSeparator2, toolStripButton1 });
+            toolStrip1.Items.AddRange(new ToolStripItem[] { ReadtoolStripButton, toolStripSeparator1, SavetoolStripButton, toolStripSeparator2, toolStripButton1 });
             toolStrip1.Location = new Point(3, 22);
             toolStrip1.Name = "toolStrip1";
             toolStrip1.Size = new Size(861, 31);
             toolStrip1.TabIndex = 1;
             toolStrip1.Text = "toolStrip1";
             // 
-            // UpdatalStripButton1
+            // ReadtoolStripButton
             // 
-            UpdatalStripButton1.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            UpdatalStripButton1.Image = Resources.refresh_3;
-            UpdatalStripButton1.ImageTransparentColor = Color.Magenta;
-            UpdatalStripButton1.Name = "UpdatalStripButton1";
-            UpdatalStripButton1.Size = new Size(28, 28);
-            UpdatalStripButton1.Text = "Считать";
-            UpdatalStripButton1.Click += UpdatalStripButton1_Click;
+            ReadtoolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            ReadtoolStripButton.Image = Resources.refresh_3;
+            ReadtoolStripButton.ImageTransparentColor = Color.Magenta;
+            ReadtoolStripButton.Name = "ReadtoolStripButton";
+            ReadtoolStripButton.Size = new Size(28, 28);
+            ReadtoolStripButton.Text = "Считать";
+            ReadtoolStripButton.Click += ReadtoolStripButton_Click;
             // 
             // toolStripSeparator1
             // 

@@ -48,7 +48,7 @@ namespace EMBU
         private TextBox txtDescriptor;
         private Label label8;
         private ToolStrip toolStrip1;
-        private ToolStripButton UpdatalStripButton1;
+        private ToolStripButton ReadtoolStripButton;
         private ToolStripButton SavetoolStripButton;
         private DateTimePicker dateTimePicker1;
         private BackgroundWorker backgroundWorker1;
@@ -137,7 +137,7 @@ namespace EMBU
 
         #region Кнопки
 
-        private void UpdatalStripButton1_Click(object sender, EventArgs e)
+        private void ReadtoolStripButton_Click(object sender, EventArgs e)
         {
             if (main.device == null)
             {

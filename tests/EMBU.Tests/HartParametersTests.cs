@@ -13,7 +13,7 @@ namespace EMBU.Tests
             using (var rig = new Rig())
             {
                 var panel = rig.Main.wParametersHART;
-                Action read = () => Ui.Call(panel, "UpdatalStripButton1_Click", Ui.Field<ToolStripButton>(panel, "UpdatalStripButton1"), EventArgs.Empty);
+                Action read = () => Ui.Call(panel, "ReadtoolStripButton_Click", Ui.Field<ToolStripButton>(panel, "ReadtoolStripButton"), EventArgs.Empty);
                 Ui.Run(read);
                 Assert.Contains("Подключитесь к устройству", Ui.LastDialog);
                 rig.Connect();

@@ -122,7 +122,7 @@ namespace EMBU.Tests
             {
                 rig.Connect();
                 var device = rig.Main.device;
-                rig.Do(() => Ui.Click(rig.Main, "ToolStripMenuItemsave_Click"));
+                rig.Do(() => Ui.Click(rig.Main, "TSMenuItemSaveAsFactory_Click"));
                 rig.Do(() =>
                 {
                     device.DeviceData.Configuration.value = 1;
@@ -130,7 +130,7 @@ namespace EMBU.Tests
                     device.WriteSettigs();
                 });
                 Assert.Equal(5f, device.DeviceData.Calculatedensitymedium.value);
-                rig.Do(() => Ui.Click(rig.Main, "SettingMenuItem_Click"));
+                rig.Do(() => Ui.Click(rig.Main, "TSMenuItemLoadFactory_Click"));
                 rig.Do(() => device.ReadSettigs());
                 Assert.Equal(0, device.DeviceData.Configuration.value);
                 Assert.Equal(1000f, device.DeviceData.Calculatedensitymedium.value);
